@@ -12,31 +12,6 @@ namespace TeslaMap9._0._0
     /// </summary>
     public partial class MainWindow : Window
     {
-        private string strFileName;
-        private string strOrigionalFileName;
-        internal MenuItem SaveToolStripMenuItem;
-        internal TextBox TxtNstInputVoltage;
-        internal TextBox TxtNstInputFrequency;
-        internal TextBox TxtNstOutputVoltage;
-        internal TextBox TxtNstOutputCurrent;
-        internal TextBox TxtPrimaryCapacitance;
-        internal TextBox TxtPrimaryCoilWireDiameter;
-        internal TextBox TxtPrimaryCoilWireSpacing;
-        internal TextBox TxtPrimaryCoilHoleDiameter;
-        internal TextBox TxtPrimaryCoilInclineAngle;
-        internal TextBox TxtSecondaryWireAwg;
-        internal TextBox TxtSecondaryCoilWindingHeight;
-        internal TextBox TxtSecondaryCoilFormDiameter;
-        internal TextBox TxtToroidRingDiameter1;
-        internal TextBox TxtToroidTotalDiameter1;
-        internal TextBox TxtToroidRingDiameter2;
-        internal TextBox TxtToroidTotalDiameter2;
-        internal TextBox TxtSphereDiameter;
-        internal TextBox txtMMCCapacitance;
-        internal TextBox txtMMCVoltage;
-        internal TextBlock lblMainHelp;
-        private bool bolMetric; // True=Metric, False=Standard
-        private string strMessageLog;
 
         private void OpenToolStripMenuItem_Click(object sender, RoutedEventArgs e)
         {
