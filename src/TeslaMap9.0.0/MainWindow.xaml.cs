@@ -54,7 +54,7 @@ namespace TeslaMap9._0._0
                             MMCOutputCapacitance.Background = new BrushConverter().ConvertFromString("#e5e5e5") as SolidColorBrush;
                         }
                     }
-                    else if (intMMCOutputColumnCounter * intMMCOutputRowCounter > intMMCMaxCaps)
+                    else if ((intMMCOutputColumnCounter + 1) * (intMMCOutputRowCounter + 1) > intMMCMaxCaps)
                     {
                         MMCOutputCapacitance.Content = "";
                         MMCOutputCapacitance.Background = Brushes.White;
