@@ -8,7 +8,7 @@ namespace TeslaMap9._0._0
         {
             InitializeComponent();
 
-            txtAboutVersion.Text = "Version: " + strThisVersion;
+            lblAboutVersion.Text = "Version: " + strThisVersion;
         }
 
         private void BtnCloseAbout_Click(object sender, RoutedEventArgs e)
