@@ -71,6 +71,13 @@ namespace TeslaMap9._0._0
             if (dblTopLoadCapacitance <= 0 || dblNeededPrimaryInductance <= 0)
                 strPrimaryCoilTapTurn = "";
 
+            if (bolTapped == false || strPrimaryCoilTapTurn == "")
+            {
+                strPrimaryDiameterAtTap = "";
+                strPrimaryHeightAtTap = "";
+                strPrimaryWireLengthAtTap = "";
+            }
+
             DisplayOutput();
         }
 
