@@ -131,7 +131,7 @@ namespace TeslaMap9._0._0
                         strMessageLog += "\r\nCould not check for a newer version. The newest version check returned null.";
                         return;
                     }
-                    double dblNewestVersion = Convert.ToDouble(strNewestVersion);
+                    double dblNewestVersion = Convert.ToDouble(strNewestVersion, System.Globalization.CultureInfo.InvariantCulture);
                     if (dblThisVersion < dblNewestVersion)
                     {
                         if (MessageBox.Show("A newer version is available.\r\nWould you like to visit www.coilcalc.example?", "Update", MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
