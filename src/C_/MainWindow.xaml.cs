@@ -471,7 +471,7 @@ namespace TeslaMap9._0._0
 
         private void StandardToolStripMenuItem_Click(object sender, RoutedEventArgs e)
         {
-            if (StandardToolStripMenuItem.IsChecked == false) { } else // Do nothing
+            if (StandardToolStripMenuItem.IsChecked == false) { StandardToolStripMenuItem.IsChecked = true; } else // Already standard: keep it checked
             {
                 bolMetric = false;              //Flag Standard on
                 ConvertToStandard();            // Convert input values to Standard
@@ -485,7 +485,7 @@ namespace TeslaMap9._0._0
 
         private void MetricToolStripMenuItem_Click(object sender, RoutedEventArgs e)
         {
-            if (MetricToolStripMenuItem.IsChecked == false) { } else // Do nothing
+            if (MetricToolStripMenuItem.IsChecked == false) { MetricToolStripMenuItem.IsChecked = true; } else // Already metric: keep it checked
             {
                 bolMetric = true;               //Flag Metric on
                 ConvertToMetric();              // Convert input values to metric
