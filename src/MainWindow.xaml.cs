@@ -456,6 +456,8 @@ namespace TeslaMap9._0._0 {
             }
 
             if (dblLarger == 0 || dblSmaller == 0) {
+                Flag1 = false;
+                Flag2 = false;
                 return;
             }
             if (dblLarger <= (dblSmaller * dblMultiplier)) {

@@ -226,7 +226,7 @@ namespace TeslaMap9._0._0
             ValidateDesign(TxtPrimaryCoilHoleDiameter.Text, TxtSecondaryCoilFormDiameter.Text, ref bolPrimaryCoilHoleDiameterDesignError, ref bolSecondaryCoilFormDiameterDesignError1, 1);
 
             if (bolSecondaryCoilFormDiameterDesignError1 == true && bolPrimaryCoilHoleDiameterDesignError == true) { lblMainHelp.Text = "Error - The secondary coil cannot fit inside the primary coil center hole!"; }
-            else { lblMainHelp.Text = "Secondary Coil Form Diameter: The outside diameter of the secondary coil form. 4\" PVC is usually 4.4\" diameter. Typical values: 4.4 to 6.6 inches (10 to 17 cm)."; }
+            else if (bolSecondaryCoilFormDiameterDesignError2 == false || bolSecondaryCoilWindingHeightDesignError == false) { lblMainHelp.Text = "Secondary Coil Form Diameter: The outside diameter of the secondary coil form. 4\" PVC is usually 4.4\" diameter. Typical values: 4.4 to 6.6 inches (10 to 17 cm)."; }
             SetBackgroundColor();
             SecondaryCoilCapacitance();
             SecondaryCoilInductance();
