@@ -52,7 +52,7 @@ namespace TeslaMap9._0._0
                     strFileName = strOrigionalFileName;
                     strMessageLog += "\r\n" + "ArgumentException Error Path.GetExtension(strFileName) OpenToolStripMenuItem_Click.";
                 }
-                if (extension != ".xml")
+                if (!extension.Equals(".xml", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("Sorry, the file must be in .xml format. The file cannot be opened.", "Open Error", MessageBoxButton.OK, MessageBoxImage.Warning);
                     strMessageLog += "\r\n" + "A .xml file could not be opened. Incorrect file format.";
@@ -114,43 +114,43 @@ namespace TeslaMap9._0._0
                             }
                             //Display the node values in the textboxes.
                             XmlNodeList nodeNstInputVoltage = xmlDoc.GetElementsByTagName("NstInputVoltage");
-                            TxtNstInputVoltage.Text = nodeNstInputVoltage[0].InnerText;
+                            TxtNstInputVoltage.Text = nodeNstInputVoltage[0]?.InnerText ?? "";
                             XmlNodeList nodeNstInputFrequency = xmlDoc.GetElementsByTagName("NstInputFrequency");
-                            TxtNstInputFrequency.Text = nodeNstInputFrequency[0].InnerText;
+                            TxtNstInputFrequency.Text = nodeNstInputFrequency[0]?.InnerText ?? "";
                             XmlNodeList nodeNstOutputVoltage = xmlDoc.GetElementsByTagName("NstOutputVoltage");
-                            TxtNstOutputVoltage.Text = nodeNstOutputVoltage[0].InnerText;
+                            TxtNstOutputVoltage.Text = nodeNstOutputVoltage[0]?.InnerText ?? "";
                             XmlNodeList nodeNstOutputCurrent = xmlDoc.GetElementsByTagName("NstOutputCurrent");
-                            TxtNstOutputCurrent.Text = nodeNstOutputCurrent[0].InnerText;
+                            TxtNstOutputCurrent.Text = nodeNstOutputCurrent[0]?.InnerText ?? "";
                             XmlNodeList nodePrimaryCapacitance = xmlDoc.GetElementsByTagName("PrimaryCapacitance");
-                            TxtPrimaryCapacitance.Text = nodePrimaryCapacitance[0].InnerText;
+                            TxtPrimaryCapacitance.Text = nodePrimaryCapacitance[0]?.InnerText ?? "";
                             XmlNodeList nodePrimaryCoilWireDiameter = xmlDoc.GetElementsByTagName("PrimaryCoilWireDiameter");
-                            TxtPrimaryCoilWireDiameter.Text = nodePrimaryCoilWireDiameter[0].InnerText;
+                            TxtPrimaryCoilWireDiameter.Text = nodePrimaryCoilWireDiameter[0]?.InnerText ?? "";
                             XmlNodeList nodePrimaryCoilWireSpacing = xmlDoc.GetElementsByTagName("PrimaryCoilWireSpacing");
-                            TxtPrimaryCoilWireSpacing.Text = nodePrimaryCoilWireSpacing[0].InnerText;
+                            TxtPrimaryCoilWireSpacing.Text = nodePrimaryCoilWireSpacing[0]?.InnerText ?? "";
                             XmlNodeList nodePrimaryCoilHoleDiameter = xmlDoc.GetElementsByTagName("PrimaryCoilHoleDiameter");
-                            TxtPrimaryCoilHoleDiameter.Text = nodePrimaryCoilHoleDiameter[0].InnerText;
+                            TxtPrimaryCoilHoleDiameter.Text = nodePrimaryCoilHoleDiameter[0]?.InnerText ?? "";
                             XmlNodeList nodePrimaryCoilInclineAngle = xmlDoc.GetElementsByTagName("PrimaryCoilInclineAngle");
-                            TxtPrimaryCoilInclineAngle.Text = nodePrimaryCoilInclineAngle[0].InnerText;
+                            TxtPrimaryCoilInclineAngle.Text = nodePrimaryCoilInclineAngle[0]?.InnerText ?? "";
                             XmlNodeList nodeSecondaryWireAwg = xmlDoc.GetElementsByTagName("SecondaryWireAwg");
-                            TxtSecondaryWireAwg.Text = nodeSecondaryWireAwg[0].InnerText;
+                            TxtSecondaryWireAwg.Text = nodeSecondaryWireAwg[0]?.InnerText ?? "";
                             XmlNodeList nodeSecondaryCoilWindingHeight = xmlDoc.GetElementsByTagName("SecondaryCoilWindingHeight");
-                            TxtSecondaryCoilWindingHeight.Text = nodeSecondaryCoilWindingHeight[0].InnerText;
+                            TxtSecondaryCoilWindingHeight.Text = nodeSecondaryCoilWindingHeight[0]?.InnerText ?? "";
                             XmlNodeList nodeSecondaryCoilFormDiameter = xmlDoc.GetElementsByTagName("SecondaryCoilFormDiameter");
-                            TxtSecondaryCoilFormDiameter.Text = nodeSecondaryCoilFormDiameter[0].InnerText;
+                            TxtSecondaryCoilFormDiameter.Text = nodeSecondaryCoilFormDiameter[0]?.InnerText ?? "";
                             XmlNodeList nodeToroidRingDiameter1 = xmlDoc.GetElementsByTagName("ToroidRingDiameter1");
-                            TxtToroidRingDiameter1.Text = nodeToroidRingDiameter1[0].InnerText;
+                            TxtToroidRingDiameter1.Text = nodeToroidRingDiameter1[0]?.InnerText ?? "";
                             XmlNodeList nodeToroidTotalDiameter1 = xmlDoc.GetElementsByTagName("ToroidTotalDiameter1");
-                            TxtToroidTotalDiameter1.Text = nodeToroidTotalDiameter1[0].InnerText;
+                            TxtToroidTotalDiameter1.Text = nodeToroidTotalDiameter1[0]?.InnerText ?? "";
                             XmlNodeList nodeToroidRingDiameter2 = xmlDoc.GetElementsByTagName("ToroidRingDiameter2");
-                            TxtToroidRingDiameter2.Text = nodeToroidRingDiameter2[0].InnerText;
+                            TxtToroidRingDiameter2.Text = nodeToroidRingDiameter2[0]?.InnerText ?? "";
                             XmlNodeList nodeToroidTotalDiameter2 = xmlDoc.GetElementsByTagName("ToroidTotalDiameter2");
-                            TxtToroidTotalDiameter2.Text = nodeToroidTotalDiameter2[0].InnerText;
+                            TxtToroidTotalDiameter2.Text = nodeToroidTotalDiameter2[0]?.InnerText ?? "";
                             XmlNodeList nodeSphereDiameter = xmlDoc.GetElementsByTagName("SphereDiameter");
-                            TxtSphereDiameter.Text = nodeSphereDiameter[0].InnerText;
+                            TxtSphereDiameter.Text = nodeSphereDiameter[0]?.InnerText ?? "";
                             XmlNodeList nodeMMCCapacitance = xmlDoc.GetElementsByTagName("MMCCapacitance");
-                            txtMMCCapacitance.Text = nodeMMCCapacitance[0].InnerText;
+                            txtMMCCapacitance.Text = nodeMMCCapacitance[0]?.InnerText ?? "";
                             XmlNodeList nodeMMCVoltage = xmlDoc.GetElementsByTagName("MMCVoltage");
-                            txtMMCVoltage.Text = nodeMMCVoltage[0].InnerText;
+                            txtMMCVoltage.Text = nodeMMCVoltage[0]?.InnerText ?? "";
                             SaveToolStripMenuItem.IsEnabled = true;
                             // Calculate some things...
                             NST();
@@ -380,7 +380,7 @@ namespace TeslaMap9._0._0
                     extension = "";
                     strFileName = strOrigionalFileName;
                 }
-                if (extension != ".xml")
+                if (!extension.Equals(".xml", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("Sorry, the file must be in .xml format. The file was not saved.", "Save Error", MessageBoxButton.OK, MessageBoxImage.Warning);
                     strMessageLog += "\r\n" + "Could not save the .xml file. Incorrect file format.";
