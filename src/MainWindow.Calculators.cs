@@ -133,7 +133,7 @@ namespace TeslaMap9._0._0
                     strPrimaryCoilAccumulatedWireLengthCalc = FormatOutputLabel(dblPrimaryCoilAccumulatedWireLengthCalc, "ft");
                 }
 
-                if (optMMCCalc50Turns.IsChecked ?? true)
+                if (optPrimaryCalc50Turns.IsChecked ?? true)
                 {
                     if (intTurn % 2 == 0 && intTurn <= 50)
                     {
@@ -143,7 +143,7 @@ namespace TeslaMap9._0._0
                 }
                 else
                 {
-                    if (optMMCCalc100Turns.IsChecked ?? true)
+                    if (optPrimaryCalc100Turns.IsChecked ?? true)
                     {
                         if (intTurn % 4 == 0)
                         {

@@ -28,10 +28,10 @@ namespace TeslaMap9._0._0
             lblToroidRingDiameter2Units.Content = "cm";        //cm valid
             lblToroidTotalDiameter2Units.Content = "cm";       //cm valid
             lblSphereDiameterUnits.Content = "cm";             //cm valid
-            label10.Content = "cm";
-            label11.Content = "cm";
-            label12.Content = "cm";
-            label24.Content = "cm";
+            lblPrimaryCalcWireDiameterUnits.Content = "cm";
+            lblPrimaryCalcWireSpacingUnits.Content = "cm";
+            lblPrimaryCalcHoleDiameterUnits.Content = "cm";
+            lblSecondaryCalcFormDiameterUnits.Content = "cm";
             lblPlateArea.Content = "sq cm";
             lblPlateSeparation.Content = "cm";
 
@@ -83,10 +83,10 @@ namespace TeslaMap9._0._0
             lblToroidRingDiameter2Units.Content = "in";
             lblToroidTotalDiameter2Units.Content = "in";
             lblSphereDiameterUnits.Content = "in";
-            label10.Content = "in";
-            label11.Content = "in";
-            label12.Content = "in";
-            label24.Content = "in";
+            lblPrimaryCalcWireDiameterUnits.Content = "in";
+            lblPrimaryCalcWireSpacingUnits.Content = "in";
+            lblPrimaryCalcHoleDiameterUnits.Content = "in";
+            lblSecondaryCalcFormDiameterUnits.Content = "in";
             lblPlateArea.Content = "sq in";
             lblPlateSeparation.Content = "in";
 
@@ -361,17 +361,17 @@ namespace TeslaMap9._0._0
             PrimaryCoilParametersCalc();
         }
 
-        private void OptMMCCalc25Turns_Click(object sender, RoutedEventArgs e)
+        private void OptPrimaryCalc25Turns_Click(object sender, RoutedEventArgs e)
         {
             PrimaryCoilParametersCalc();
         }
 
-        private void OptMMCCalc50Turns_Click(object sender, RoutedEventArgs e)
+        private void OptPrimaryCalc50Turns_Click(object sender, RoutedEventArgs e)
         {
             PrimaryCoilParametersCalc();
         }
 
-        private void OptMMCCalc100Turns_Click(object sender, RoutedEventArgs e)
+        private void OptPrimaryCalc100Turns_Click(object sender, RoutedEventArgs e)
         {
             PrimaryCoilParametersCalc();
         }

@@ -184,7 +184,7 @@ namespace TeslaMap9._0._0 {
 
         // ---- MENU ITEMS ----
 
-        private void MenuItem_Click(object sender, RoutedEventArgs e) {
+        private void ExitToolStripMenuItem_Click(object sender, RoutedEventArgs e) {
             Application.Current.Shutdown();
         }
 
