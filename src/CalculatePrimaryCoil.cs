@@ -29,7 +29,7 @@ namespace TeslaMap9._0._0
                 dblPrimaryCoilAdjacentSide = CalculatePrimaryCoilAdjacentSide(dblPrimaryCoilWireDiameter, dblPrimaryCoilWireSpacing, dblPrimaryCoilInclineAngle, intPrimaryCoilTurns);
                 dblPrimaryCoilDiameter = CalculatePrimaryCoilDiameter(dblPrimaryCoilAdjacentSide, dblPrimaryCoilHoleDiameter);
                 dblPrimaryCoilHeight = CalculatePrimaryCoilHeight(dblPrimaryCoilWireDiameter, dblPrimaryCoilAdjacentSide, dblPrimaryCoilInclineAngle);
-                dblPrimaryCoilAccumulatedWireLength = CalculatedblPrimaryCoilAccumulatedWireLength(dblPrimaryCoilDiameter, dblPrimaryCoilAccumulatedWireLength);
+                dblPrimaryCoilAccumulatedWireLength = CalculatePrimaryCoilAccumulatedWireLength(dblPrimaryCoilDiameter, dblPrimaryCoilAccumulatedWireLength);
                 dblPrimaryCoilInductance = CalculatePrimaryCoilInductance(dblPrimaryCoilHoleDiameter, dblPrimaryCoilHypotenuse, intPrimaryCoilTurns, dblPrimaryCoilWireDiameter, dblPrimaryCoilHeight, dblPrimaryCoilInclineAngle);
 
                 if (dblPrimaryCoilInductance > dblNeededPrimaryInductance && dblNeededPrimaryInductance != 0 && bolTapped == false)

@@ -112,7 +112,7 @@ namespace TeslaMap9._0._0
                 dblPrimaryCoilAdjacentSideCalc = CalculatePrimaryCoilAdjacentSide(dblPrimaryCoilWireDiameterCalc, dblPrimaryCoilWireSpacingCalc, dblPrimaryCoilInclineAngleCalc, intTurn);
                 dblPrimaryCoilDiameterCalc = CalculatePrimaryCoilDiameter(dblPrimaryCoilAdjacentSideCalc, dblPrimaryCoilHoleDiameterCalc);
                 dblPrimaryCoilHeightCalc = CalculatePrimaryCoilHeight(dblPrimaryCoilWireDiameterCalc, dblPrimaryCoilAdjacentSideCalc, dblPrimaryCoilInclineAngleCalc);
-                dblPrimaryCoilAccumulatedWireLengthCalc = CalculatedblPrimaryCoilAccumulatedWireLength(dblPrimaryCoilDiameterCalc, dblPrimaryCoilAccumulatedWireLengthCalc);
+                dblPrimaryCoilAccumulatedWireLengthCalc = CalculatePrimaryCoilAccumulatedWireLength(dblPrimaryCoilDiameterCalc, dblPrimaryCoilAccumulatedWireLengthCalc);
                 dblPrimaryCoilInductanceCalc = CalculatePrimaryCoilInductance(dblPrimaryCoilHoleDiameterCalc, dblPrimaryCoilHypotenuseCalc, intTurn, dblPrimaryCoilWireDiameterCalc, dblPrimaryCoilHeightCalc, dblPrimaryCoilInclineAngleCalc);
                 if (bolMetric == true)
                 {
@@ -164,7 +164,7 @@ namespace TeslaMap9._0._0
         }
         private void PopulatePrimaryCalcOutput(double dblPrimaryCoilInductanceCalc, int Turn, int intRow, string strPrimaryCoilDiameterCalc, string strPrimaryCoilHeightCalc, string strPrimaryCoilAccumulatedWireLengthCalc, double dblDesiredInductance)
         {
-            PrimaryCalcOutputSeries = (Label)this.FindName("lblPrimaryCalcTurn" + intRow.ToString());
+            PrimaryCalcOutputTurn = (Label)this.FindName("lblPrimaryCalcTurn" + intRow.ToString());
             PrimaryCalcOutputDiameter = (Label)this.FindName("lblPrimaryCalcDiameter" + intRow.ToString());
             PrimaryCalcOutputHeight = (Label)this.FindName("lblPrimaryCalcHeight" + intRow.ToString());
             PrimaryCalcOutputLength = (Label)this.FindName("lblPrimaryCalcLength" + intRow.ToString());
@@ -172,7 +172,7 @@ namespace TeslaMap9._0._0
 
             if (dblPrimaryCoilInductanceCalc <= dblDesiredInductance * 1.2 && dblPrimaryCoilInductanceCalc >= dblDesiredInductance * .8)
             {
-                PrimaryCalcOutputSeries.Background = new BrushConverter().ConvertFromString("#ccd6ff") as SolidColorBrush;
+                PrimaryCalcOutputTurn.Background = new BrushConverter().ConvertFromString("#ccd6ff") as SolidColorBrush;
                 PrimaryCalcOutputDiameter.Background = new BrushConverter().ConvertFromString("#ccd6ff") as SolidColorBrush;
                 PrimaryCalcOutputHeight.Background = new BrushConverter().ConvertFromString("#ccd6ff") as SolidColorBrush;
                 PrimaryCalcOutputLength.Background = new BrushConverter().ConvertFromString("#ccd6ff") as SolidColorBrush;
@@ -181,7 +181,7 @@ namespace TeslaMap9._0._0
 
             if (dblPrimaryCoilInductanceCalc <= dblDesiredInductance * 1.1 && dblPrimaryCoilInductanceCalc >= dblDesiredInductance * .9)
             {
-                PrimaryCalcOutputSeries.Background = new BrushConverter().ConvertFromString("#99adff") as SolidColorBrush;
+                PrimaryCalcOutputTurn.Background = new BrushConverter().ConvertFromString("#99adff") as SolidColorBrush;
                 PrimaryCalcOutputDiameter.Background = new BrushConverter().ConvertFromString("#99adff") as SolidColorBrush;
                 PrimaryCalcOutputHeight.Background = new BrushConverter().ConvertFromString("#99adff") as SolidColorBrush;
                 PrimaryCalcOutputLength.Background = new BrushConverter().ConvertFromString("#99adff") as SolidColorBrush;
@@ -190,7 +190,7 @@ namespace TeslaMap9._0._0
 
             if (dblPrimaryCoilInductanceCalc <= dblDesiredInductance * 1.05 && dblPrimaryCoilInductanceCalc >= dblDesiredInductance * .95)
             {
-                PrimaryCalcOutputSeries.Background = new BrushConverter().ConvertFromString("#6685ff") as SolidColorBrush;
+                PrimaryCalcOutputTurn.Background = new BrushConverter().ConvertFromString("#6685ff") as SolidColorBrush;
                 PrimaryCalcOutputDiameter.Background = new BrushConverter().ConvertFromString("#6685ff") as SolidColorBrush;
                 PrimaryCalcOutputHeight.Background = new BrushConverter().ConvertFromString("#6685ff") as SolidColorBrush;
                 PrimaryCalcOutputLength.Background = new BrushConverter().ConvertFromString("#6685ff") as SolidColorBrush;
@@ -207,7 +207,7 @@ namespace TeslaMap9._0._0
                 strPrimaryCoilInductanceCalc = FormatOutputLabel(dblPrimaryCoilInductanceCalc, "uH");
             }
 
-            PrimaryCalcOutputSeries.Content = Turn;
+            PrimaryCalcOutputTurn.Content = Turn;
             PrimaryCalcOutputDiameter.Content = strPrimaryCoilDiameterCalc;
             PrimaryCalcOutputHeight.Content = strPrimaryCoilHeightCalc;
             PrimaryCalcOutputLength.Content = strPrimaryCoilAccumulatedWireLengthCalc;
@@ -215,7 +215,7 @@ namespace TeslaMap9._0._0
 
             if ((intRow + 2) % 5 == 1)
             {
-                PrimaryCalcOutputSeries.Background = new BrushConverter().ConvertFromString("#e5e5e5") as SolidColorBrush;
+                PrimaryCalcOutputTurn.Background = new BrushConverter().ConvertFromString("#e5e5e5") as SolidColorBrush;
                 PrimaryCalcOutputDiameter.Background = new BrushConverter().ConvertFromString("#e5e5e5") as SolidColorBrush;
                 PrimaryCalcOutputHeight.Background = new BrushConverter().ConvertFromString("#e5e5e5") as SolidColorBrush;
                 PrimaryCalcOutputLength.Background = new BrushConverter().ConvertFromString("#e5e5e5") as SolidColorBrush;
@@ -226,8 +226,8 @@ namespace TeslaMap9._0._0
         {
             for (int intCalcOutputCounter = 0; intCalcOutputCounter <= 24; intCalcOutputCounter++)
             {
-                PrimaryCalcOutputSeries = (Label)this.FindName("lblPrimaryCalcTurn" + intCalcOutputCounter.ToString());
-                PrimaryCalcOutputSeries.Content = "";
+                PrimaryCalcOutputTurn = (Label)this.FindName("lblPrimaryCalcTurn" + intCalcOutputCounter.ToString());
+                PrimaryCalcOutputTurn.Content = "";
                 PrimaryCalcOutputDiameter = (Label)this.FindName("lblPrimaryCalcDiameter" + intCalcOutputCounter.ToString());
                 PrimaryCalcOutputDiameter.Content = "";
                 PrimaryCalcOutputHeight = (Label)this.FindName("lblPrimaryCalcHeight" + intCalcOutputCounter.ToString());
@@ -237,7 +237,7 @@ namespace TeslaMap9._0._0
                 PrimaryCalcOutputInductance = (Label)this.FindName("lblPrimaryCalcInductance" + intCalcOutputCounter.ToString());
                 PrimaryCalcOutputInductance.Content = "";
 
-                PrimaryCalcOutputSeries.Background = new BrushConverter().ConvertFromString("#ffffff") as SolidColorBrush;
+                PrimaryCalcOutputTurn.Background = new BrushConverter().ConvertFromString("#ffffff") as SolidColorBrush;
                 PrimaryCalcOutputDiameter.Background = new BrushConverter().ConvertFromString("#ffffff") as SolidColorBrush;
                 PrimaryCalcOutputHeight.Background = new BrushConverter().ConvertFromString("#ffffff") as SolidColorBrush;
                 PrimaryCalcOutputLength.Background = new BrushConverter().ConvertFromString("#ffffff") as SolidColorBrush;
@@ -264,7 +264,7 @@ namespace TeslaMap9._0._0
 
             return dblPrimaryCoilWireDiameter + dblPrimaryCoilAdjacentSide * Math.Tan((Math.PI / 180) * dblPrimaryCoilInclineAngle);
         }
-        private double CalculatedblPrimaryCoilAccumulatedWireLength(double dblPrimaryCoilDiameter, double dblPrimaryCoilAccumulatedWireLength)
+        private double CalculatePrimaryCoilAccumulatedWireLength(double dblPrimaryCoilDiameter, double dblPrimaryCoilAccumulatedWireLength)
         {
             double dblCoilTurnLength = dblPrimaryCoilDiameter * Math.PI / 12;
             return dblCoilTurnLength + dblPrimaryCoilAccumulatedWireLength;
@@ -272,14 +272,14 @@ namespace TeslaMap9._0._0
         private double CalculatePrimaryCoilInductance(double dblPrimaryCoilHoleDiameter, double dblPrimaryCoilHypotenuse, int Turn, double dblPrimaryCoilWireDiameter, double dblPrimaryCoilHeight, double dblPrimaryCoilInclineAngle)
         {
             // Wheeler Formula
-            double dblPrimaryCoilMeanDiameter = dblPrimaryCoilHoleDiameter / 2 + dblPrimaryCoilHypotenuse / 2;
-            double dblWheelerNumerator = Math.Pow(dblPrimaryCoilMeanDiameter, 2) * Math.Pow(Turn, 2);
-            double dblWheelerDenominator = 8 * dblPrimaryCoilMeanDiameter + 11 * dblPrimaryCoilHypotenuse;
+            double dblPrimaryCoilMeanRadius = dblPrimaryCoilHoleDiameter / 2 + dblPrimaryCoilHypotenuse / 2;
+            double dblWheelerNumerator = Math.Pow(dblPrimaryCoilMeanRadius, 2) * Math.Pow(Turn, 2);
+            double dblWheelerDenominator = 8 * dblPrimaryCoilMeanRadius + 11 * dblPrimaryCoilHypotenuse;
             double dblWheelerFormula = dblWheelerNumerator / dblWheelerDenominator;
 
             // Wheeler for 90 deg coil
-            double dblPrimaryCoilCoilToVoidRatio = dblPrimaryCoilHoleDiameter / 2 + dblPrimaryCoilWireDiameter / 2;
-            double dblWheelerFormula90Deg = Math.Pow((Turn * dblPrimaryCoilCoilToVoidRatio), 2) / (9 * dblPrimaryCoilCoilToVoidRatio + 10 * dblPrimaryCoilHeight);
+            double dblPrimaryCoilRadius90Deg = dblPrimaryCoilHoleDiameter / 2 + dblPrimaryCoilWireDiameter / 2;
+            double dblWheelerFormula90Deg = Math.Pow((Turn * dblPrimaryCoilRadius90Deg), 2) / (9 * dblPrimaryCoilRadius90Deg + 10 * dblPrimaryCoilHeight);
 
             // Wheeler for Incline Angle
             double dblPrimaryCoilInclineFactor = .01 * (dblPrimaryCoilInclineAngle * 1.1111111111);
@@ -298,8 +298,8 @@ namespace TeslaMap9._0._0
             }
 
             int intCalcCounter = 0;
-            int intIncrementCounter = 0;
-            int intStartSequence = 0;
+            int intTurnIncrement = 0;
+            int intMaxTurns = 0;
             double dblSecondaryCoilHeight = 0;
             double dblSecondaryWireLength = 0;
             double dblSecondaryWireWeight = 0;
@@ -311,32 +311,32 @@ namespace TeslaMap9._0._0
             double dblSecondaryHeightWidthRatio = 0;
             double dblSecondaryOptimumTopLoadCap = 0;
             double dblSecondaryWireDiameterCalc = 0;
-            double dblSecondaryCrossSectionalArea = 0;
+            double dblSecondaryMagnetWireDiameterCalc = 0;
             double dblSecondaryResistance = 0;
 
             dblSecondaryWireDiameterCalc = Math.Pow(92, (36 - dblSecondaryWireAwgCalc) / 39.0) * .005;
 
-            dblSecondaryCrossSectionalArea = dblSecondaryWireDiameterCalc + .0014;
+            dblSecondaryMagnetWireDiameterCalc = dblSecondaryWireDiameterCalc + .0014;
 
             if (optSecondaryCalc1000Turns.IsChecked ?? true)
             {
-                intIncrementCounter = 40;
-                intStartSequence = 1000;
+                intTurnIncrement = 40;
+                intMaxTurns = 1000;
             }
             else
             {
                 if (optSecondaryCalc1500Turns.IsChecked ?? true)
                 {
-                    intIncrementCounter = 60;
-                    intStartSequence = 1500;
+                    intTurnIncrement = 60;
+                    intMaxTurns = 1500;
                 }
                 else
                 {
-                    intIncrementCounter = 80;
-                    intStartSequence = 2000;
+                    intTurnIncrement = 80;
+                    intMaxTurns = 2000;
                 }
             }
-            for (int intTurn = intIncrementCounter; intTurn <= intStartSequence; intTurn = intTurn + intIncrementCounter)
+            for (int intTurn = intTurnIncrement; intTurn <= intMaxTurns; intTurn = intTurn + intTurnIncrement)
             {
                 dblSecondaryWireLength = intTurn * (dblSecondaryCoilFormDiameterCalc * Math.PI) / 12;
                 if (dblSecondaryWireLength != 0)
@@ -344,9 +344,9 @@ namespace TeslaMap9._0._0
                     dblSecondaryWireWeight = Math.PI * Math.Pow(dblSecondaryWireDiameterCalc / 2, 2) * dblSecondaryWireLength * 3.86;
                 }
 
-                if (dblSecondaryCrossSectionalArea != 0)
+                if (dblSecondaryMagnetWireDiameterCalc != 0)
                 {
-                    dblSecondaryCoilHeight = dblSecondaryCrossSectionalArea * intTurn * 1.0526;
+                    dblSecondaryCoilHeight = dblSecondaryMagnetWireDiameterCalc * intTurn * 1.0526;
                 }
 
                 if ((dblSecondaryCoilHeight != 0) && (dblSecondaryCoilFormDiameterCalc != 0))

@@ -36,7 +36,7 @@ namespace TeslaMap9._0._0
         private Label MMCOutputSeries;
         private Label MMCOutputVoltage;
         private Label MMCOutputCapacitance;
-        private Label PrimaryCalcOutputSeries;
+        private Label PrimaryCalcOutputTurn;
         private Label PrimaryCalcOutputDiameter;
         private Label PrimaryCalcOutputHeight;
         private Label PrimaryCalcOutputLength;
