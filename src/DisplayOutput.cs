@@ -101,10 +101,10 @@ namespace TeslaMap9._0._0
                 TxtOutput.Inlines.Add(new LineBreak());
             }
 
-            if (!string.IsNullOrWhiteSpace(strOptumumResonateCapJoules))
+            if (!string.IsNullOrWhiteSpace(strOptimumResonateCapJoules))
             {
                 TxtOutput.Inlines.Add("Capacitor Joules With Optimum Resonate Capacitance: ");
-                output = new Run(strOptumumResonateCapJoules)
+                output = new Run(strOptimumResonateCapJoules)
                 {
                     FontWeight = FontWeights.Bold
                 };

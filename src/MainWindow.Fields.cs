@@ -13,7 +13,7 @@ namespace TeslaMap9._0._0
     {
         private string FormattedOutput;
         private string strPFC;
-        private string strOptumumResonateCapJoules, strOptimumStaticCapJoules, strOptimumSyncCapJoules, strOptimumResonateCapacitance;
+        private string strOptimumResonateCapJoules, strOptimumStaticCapJoules, strOptimumSyncCapJoules, strOptimumResonateCapacitance;
         private string strOptimumLTRStaticCapacitance, strOptimumLTRSyncCapacitance;
         private string strNSTVA, strNSTImpedance, strNSTWatts;
         private string strMaxArcLength;
@@ -24,7 +24,7 @@ namespace TeslaMap9._0._0
         private string strSecondaryCoilInductance, strOptimumTopLoadCapacitance, strResonateFrequency, strSecondaryHWRatio;
         private string strSecondaryCoilCapacitance, strToroidCapacitance1, strToroidCapacitance2, strSphereCapacitance;
         private string strTopLoadCapacitance;
-        private string strFileName, strOrigionalFileName;
+        private string strFileName, strOriginalFileName;
         private string strSecondaryCoilWindingHeightCalc;
         private string strSecondaryWireLengthCalc, strSecondaryCoilWireWeightCalc, strSecondaryCoilInductanceCalc;
         private string strSecondaryCoilCapacitanceCalc, strOptimumTopLoadCapCalc, strSecondaryResonateFCalc;

@@ -38,7 +38,7 @@ namespace TeslaMap9._0._0
             {
                 if (!string.IsNullOrWhiteSpace(strFileName))
                 {
-                    strOrigionalFileName = strFileName;
+                    strOriginalFileName = strFileName;
                 }
                 //Get the path of specified file.
                 strFileName = ofd.FileName;
@@ -49,14 +49,14 @@ namespace TeslaMap9._0._0
                 }
                 catch (ArgumentException)
                 {
-                    strFileName = strOrigionalFileName;
+                    strFileName = strOriginalFileName;
                     strMessageLog += "\r\n" + "ArgumentException Error Path.GetExtension(strFileName) OpenToolStripMenuItem_Click.";
                 }
                 if (!extension.Equals(".xml", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("Sorry, the file must be in .xml format. The file cannot be opened.", "Open Error", MessageBoxButton.OK, MessageBoxImage.Warning);
                     strMessageLog += "\r\n" + "A .xml file could not be opened. Incorrect file format.";
-                    strFileName = strOrigionalFileName;
+                    strFileName = strOriginalFileName;
                 }
                 else
                 {
@@ -75,7 +75,7 @@ namespace TeslaMap9._0._0
                                 MessageBox.Show("Sorry, I could not open the file: " + strFileName + "\r\n"
                                                 + oops.Message, "Open Error", MessageBoxButton.OK, MessageBoxImage.Error);
                                 strMessageLog += "\r\n" + "could not open the .xml file. Error: " + oops;
-                                strFileName = strOrigionalFileName;
+                                strFileName = strOriginalFileName;
                                 return;
                             }
                             // Verify file
@@ -90,14 +90,14 @@ namespace TeslaMap9._0._0
                                                      + "Incorrect file format.\r\n" + oops.Message, 
                                                      "Open Error", MessageBoxButton.OK, MessageBoxImage.Error);
                                 strMessageLog += "\r\n" + "could not open the .xml file. Error: " + oops;
-                                strFileName = strOrigionalFileName;
+                                strFileName = strOriginalFileName;
                                 return;
                             }
                             if (strVer != "1") {
                                 MessageBox.Show("Sorry, I could not open the file: " + strFileName + "\r\n"
                                 + "Version incompatibility.", "Open Error", MessageBoxButton.OK, MessageBoxImage.Error);
                                 strMessageLog += "\r\n" + "could not open the .xml file. Version incompatibility.";
-                                strFileName = strOrigionalFileName;
+                                strFileName = strOriginalFileName;
                                 return;
                             }
                             // Get the Metric / Standard info.
@@ -170,7 +170,7 @@ namespace TeslaMap9._0._0
                             catch (ArgumentException)
                             {
                                 Title = "Teslamap";
-                                strFileName = strOrigionalFileName;
+                                strFileName = strOriginalFileName;
                                 strMessageLog += "\r\n" + "ArgumentException Path.GetFileName(strFileName) OpenToolStripMenuItem_Click";
                             }
                             strMessageLog += "\r\n" + "File opened: " + strFileName;
@@ -184,7 +184,7 @@ namespace TeslaMap9._0._0
                         MessageBox.Show("Sorry, I could not open the file: " + strFileName + "\r\n"
                                             + "Incorrect file format.\r\n" + oops.Message, "Open Error", MessageBoxButton.OK, MessageBoxImage.Error);
                         strMessageLog += "\r\n" + "Could not open the .xml file. Error: " + oops;
-                        strFileName = strOrigionalFileName;
+                        strFileName = strOriginalFileName;
                     }
                 } // End open .xml file
             } // End check for user clicked OK in dialog.
@@ -317,7 +317,7 @@ namespace TeslaMap9._0._0
                     catch (ArgumentException)
                     {
                         Title = "Teslamap" + Path.GetFileName(strFileName);
-                        strFileName = strOrigionalFileName;
+                        strFileName = strOriginalFileName;
                         strMessageLog += "\r\n" + "ArgumentException Path.GetFileName(strFileName) SaveFile()";
                     }
                     MessageBox.Show("The file: " + strFileName + " was saved.", "File Saved", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -330,7 +330,7 @@ namespace TeslaMap9._0._0
                 MessageBox.Show("Sorry, I could not save the file: " + strFileName + "\r\n"
                                         + oops.Message, "Save Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 strMessageLog += "\r\n" + "Could not save the file. Error: " + oops;
-                strFileName = strOrigionalFileName;
+                strFileName = strOriginalFileName;
             }
         }
 
@@ -365,7 +365,7 @@ namespace TeslaMap9._0._0
             {
                 if (!string.IsNullOrWhiteSpace(strFileName))
                 {
-                    strOrigionalFileName = strFileName;
+                    strOriginalFileName = strFileName;
                 }
                 // Get new the path of specified file.
                 strFileName = saveFileDialog1.FileName;
@@ -378,13 +378,13 @@ namespace TeslaMap9._0._0
                     strMessageLog += "\r\n" + "ArgumentException Path.GetExtension(strFileName) "
                         + "SaveAsFileChooser()" + " Bad extention: " + extension;
                     extension = "";
-                    strFileName = strOrigionalFileName;
+                    strFileName = strOriginalFileName;
                 }
                 if (!extension.Equals(".xml", StringComparison.OrdinalIgnoreCase))
                 {
                     MessageBox.Show("Sorry, the file must be in .xml format. The file was not saved.", "Save Error", MessageBoxButton.OK, MessageBoxImage.Warning);
                     strMessageLog += "\r\n" + "Could not save the .xml file. Incorrect file format.";
-                    strFileName = strOrigionalFileName;
+                    strFileName = strOriginalFileName;
                     if (string.IsNullOrWhiteSpace(strFileName))
                     {
                         SaveToolStripMenuItem.IsEnabled = false;

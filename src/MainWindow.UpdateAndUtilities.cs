@@ -115,10 +115,10 @@ namespace TeslaMap9._0._0
                     }
 
                     //Getting the nodes.
-                    XmlNodeList NodeList = XmlDoc.GetElementsByTagName("version");
-                    string strNewestVersion = NodeList[0].InnerText;
-                    XmlNodeList NodeList2 = XmlDoc.GetElementsByTagName("url");
-                    UpdateUrl = NodeList2[0].InnerText;
+                    XmlNodeList VersionNodeList = XmlDoc.GetElementsByTagName("version");
+                    string strNewestVersion = VersionNodeList[0].InnerText;
+                    XmlNodeList UrlNodeList = XmlDoc.GetElementsByTagName("url");
+                    UpdateUrl = UrlNodeList[0].InnerText;
                     Uri ParsedUrl;
                     if (!Uri.TryCreate(UpdateUrl, UriKind.Absolute, out ParsedUrl) || (ParsedUrl.Scheme != Uri.UriSchemeHttp && ParsedUrl.Scheme != Uri.UriSchemeHttps))
                     {

@@ -35,7 +35,7 @@ namespace TeslaMap9._0._0 {
         double dblNstOutputVoltage = 0, dblNstOutputCurrent = 0, dblNstInputFrequency = 0, dblNstInputVoltage = 0;
         double dblPFC = 0;
         double dblOptimumResonateCapacitance = 0, dblOptimumLTRStaticCapacitance = 0, dblOptimumLTRSyncCapacitance = 0;
-        double dblOptumumResonateCapJoules = 0, dblOptimumStaticCapJoules = 0, dblOptimumSyncJoules = 0;
+        double dblOptimumResonateCapJoules = 0, dblOptimumStaticCapJoules = 0, dblOptimumSyncJoules = 0;
 
         double dblNSTVA = 0, dblNSTImpedance = 0;
 
@@ -422,7 +422,7 @@ namespace TeslaMap9._0._0 {
             return dblInput;
         }
 
-        private void ValidateDesign(string strLarger, string strSmaller, ref bool Flag1, ref bool Flag2, double dblMultiplier) {
+        private void ValidateDesign(string strLarger, string strSmaller, ref bool bolLargerDesignError, ref bool bolSmallerDesignError, double dblMultiplier) {
             double dblLarger = 0, dblSmaller = 0;
 
             if (!string.IsNullOrWhiteSpace(strLarger)) {
@@ -437,7 +437,7 @@ namespace TeslaMap9._0._0 {
                 }
             }
             else {
-                Flag1 = false;
+                bolLargerDesignError = false;
             }
 
             if (!string.IsNullOrWhiteSpace(strSmaller)) {
@@ -452,21 +452,21 @@ namespace TeslaMap9._0._0 {
                 }
             }
             else {
-                Flag2 = false;
+                bolSmallerDesignError = false;
             }
 
             if (dblLarger == 0 || dblSmaller == 0) {
-                Flag1 = false;
-                Flag2 = false;
+                bolLargerDesignError = false;
+                bolSmallerDesignError = false;
                 return;
             }
             if (dblLarger <= (dblSmaller * dblMultiplier)) {
-                Flag1 = true;
-                Flag2 = true;
+                bolLargerDesignError = true;
+                bolSmallerDesignError = true;
             }
             else {
-                Flag1 = false;
-                Flag2 = false;
+                bolLargerDesignError = false;
+                bolSmallerDesignError = false;
             }
         }
 
@@ -639,7 +639,7 @@ namespace TeslaMap9._0._0 {
             dblOptimumResonateCapacitance = 0;
             dblOptimumLTRStaticCapacitance = 0;
             dblOptimumLTRSyncCapacitance = 0;
-            dblOptumumResonateCapJoules = 0;
+            dblOptimumResonateCapJoules = 0;
             dblOptimumStaticCapJoules = 0;
             dblOptimumSyncJoules = 0;
 
@@ -647,7 +647,7 @@ namespace TeslaMap9._0._0 {
                 strOptimumResonateCapacitance = "";
                 strOptimumLTRStaticCapacitance = "";
                 strOptimumLTRSyncCapacitance = "";
-                strOptumumResonateCapJoules = "";
+                strOptimumResonateCapJoules = "";
                 strOptimumStaticCapJoules = "";
                 strOptimumSyncCapJoules = "";
                 DisplayOutput();
@@ -665,8 +665,8 @@ namespace TeslaMap9._0._0 {
                                                     dblNstOutputVoltage) * 1000));
             strOptimumLTRSyncCapacitance = FormatOutputLabel(dblOptimumLTRSyncCapacitance, "nF");
 
-            dblOptumumResonateCapJoules = (0.5 * Math.Pow(dblNstOutputVoltage * 1.414, 2) * dblOptimumResonateCapacitance / 1000);
-            strOptumumResonateCapJoules = FormatOutputLabel(dblOptumumResonateCapJoules, "");
+            dblOptimumResonateCapJoules = (0.5 * Math.Pow(dblNstOutputVoltage * 1.414, 2) * dblOptimumResonateCapacitance / 1000);
+            strOptimumResonateCapJoules = FormatOutputLabel(dblOptimumResonateCapJoules, "");
 
             dblOptimumStaticCapJoules = (0.5 * Math.Pow(dblNstOutputVoltage * 1.414, 2) * dblOptimumLTRStaticCapacitance / 1000);
             strOptimumStaticCapJoules = FormatOutputLabel(dblOptimumStaticCapJoules, "");
