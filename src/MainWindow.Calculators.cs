@@ -1,11 +1,7 @@
-using Microsoft.Win32;
 using System;
-using System.IO.Compression;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.Windows.Media;
-using System.Windows.Media.Media3D;
 
 namespace TeslaMap9._0._0
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.Win32;
-using TeslaMap9._0._0;
 
 namespace TeslaMap9._0._0
 {

@@ -1,13 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using System.IO.IsolatedStorage;
-using System.Security.Policy;
-using System.Security;
-using System.Resources;
 using System.Xml;
 
 namespace TeslaMap9._0._0

@@ -1,11 +1,9 @@
 using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Threading;
 using System.Windows.Media;
-using CultureInfo = System.Globalization.CultureInfo;
+using System.Globalization;
 
 namespace TeslaMap9._0._0 {
     /// <summary>

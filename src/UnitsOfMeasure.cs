@@ -1,6 +1,3 @@
-using System.Windows;
-using System.Windows.Controls;
-
 namespace TeslaMap9._0._0
 {
     public partial class MainWindow
