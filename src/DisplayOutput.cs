@@ -11,7 +11,7 @@ namespace TeslaMap9._0._0
             TxtOutput.Padding = new Thickness(0);
             TxtOutput.Background.Opacity = 0;
             TxtOutput.Text = "";
-            Run output = new Run();
+            Run output;
 
             if (!string.IsNullOrWhiteSpace(strPFC))
             {

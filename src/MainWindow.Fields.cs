@@ -8,7 +8,6 @@ namespace TeslaMap9._0._0
     /// </summary>
     public partial class MainWindow : Window
     {
-        private string FormattedOutput;
         private string strPFC;
         private string strOptimumResonateCapJoules, strOptimumStaticCapJoules, strOptimumSyncCapJoules, strOptimumResonateCapacitance;
         private string strOptimumLTRStaticCapacitance, strOptimumLTRSyncCapacitance;

@@ -94,8 +94,6 @@ namespace TeslaMap9._0._0
 
         public string ConvertMetricStandardProduct(string strInput, double dblMultiplier)
         {
-
-            string strOutput = strInput;
             if (string.IsNullOrWhiteSpace(strInput) == true)
             {
                 return "";

@@ -449,7 +449,7 @@ namespace TeslaMap9._0._0
 
             TxtMiscCalcOutput.Text = "";
 
-            Run BoldRun = new Run();
+            Run BoldRun;
 
 
             if (!(string.IsNullOrWhiteSpace(strOhmsLawVoltage)))

@@ -98,7 +98,7 @@ namespace TeslaMap9._0._0 {
             TxtOutput.TextAlignment = TextAlignment.Center;
             TxtOutput.Padding = new Thickness(0, 100, 0, 0);
 
-            Run runTitle = new Run();
+            Run runTitle;
 
             TxtOutput.Inlines.Add(new LineBreak());
             TxtOutput.Inlines.Add("Welcome");
@@ -532,14 +532,14 @@ namespace TeslaMap9._0._0 {
         #region Calculator Returns
         private string FormatOutputLabel(double dblInput, string strSuffix) {
             if (double.IsNaN(dblInput)) {
-                return FormattedOutput = "";
+                return "";
             }
             if (dblInput == 0) {
-                return FormattedOutput = "0 " + strSuffix;
+                return "0 " + strSuffix;
             }
             if (dblInput <= 0.01) {
                 try {
-                    return FormattedOutput = dblInput.ToString("N4") + " " + strSuffix;
+                    return dblInput.ToString("N4") + " " + strSuffix;
                 }
                 catch (FormatException) {
                     return "";
@@ -548,7 +548,7 @@ namespace TeslaMap9._0._0 {
 
             if (dblInput <= 1) {
                 try {
-                    return FormattedOutput = dblInput.ToString("N3") + " " + strSuffix;
+                    return dblInput.ToString("N3") + " " + strSuffix;
                 }
                 catch (FormatException) {
                     return "";
@@ -557,7 +557,7 @@ namespace TeslaMap9._0._0 {
 
             if (dblInput <= 10) {
                 try {
-                    return FormattedOutput = dblInput.ToString("N2") + " " + strSuffix;
+                    return dblInput.ToString("N2") + " " + strSuffix;
                 }
                 catch (FormatException) {
                     return "";
@@ -566,7 +566,7 @@ namespace TeslaMap9._0._0 {
 
             if (dblInput <= 100) {
                 try {
-                    return FormattedOutput = dblInput.ToString("N1") + " " + strSuffix;
+                    return dblInput.ToString("N1") + " " + strSuffix;
                 }
                 catch (FormatException) {
                     return "";
@@ -574,7 +574,7 @@ namespace TeslaMap9._0._0 {
             }
 
             try {
-                return FormattedOutput = dblInput.ToString("N0") + " " + strSuffix;
+                return dblInput.ToString("N0") + " " + strSuffix;
             }
             catch (FormatException) {
                 return "";
